@@ -1,0 +1,33 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class score : MonoBehaviour
+{
+    [NonSerialized]
+    public static float b;
+
+    public virtual void Start()
+    {
+        score.b = 0f;
+        // Runs every 0.01 seconds instead of once per frame.
+        InvokeRepeating("update", 0f, 0.01f);
+    }
+
+    public virtual void update()
+    {
+        // The score freezes while paused (time scale 0). Rates above 0.9 still count, including
+        // the sped-up rates.
+        if (Time.timeScale > 0.9f)
+        {
+            guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("SCORE : ", Mathf.RoundToInt(score.b)), "   ");
+            // Adds 0.02 per call plus deltaTime.
+            score.b += 0.02f + Time.deltaTime;
+        }
+    }
+
+    public static void Main()
+    {
+    }
+}
