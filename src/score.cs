@@ -8,6 +8,9 @@ public class score : MonoBehaviour
     [NonSerialized]
     public static float b;
 
+    // The enemies add their points under this name; it is the same value as b.
+    public static float Score { get { return score.b; } set { score.b = value; } }
+
     public virtual void Start()
     {
         score.b = 0f;
