@@ -34,14 +34,14 @@ public float startDelay;
 		transform.position = position;
 		
 		Vector3 scale = gameObject2.transform.localScale;
-		// Random.Range with int arguments excludes the max, so this yields only -1 or 0: the cloud
-		// is mirrored or collapsed to zero width.
-		scale.x = gameObject2.transform.localScale.x * Random.Range (-1, 1);
+		// Random.Range with int arguments excludes the max, so this yields 0 or 1, made -1 or 1: the
+		// cloud is mirrored or kept.
+		scale.x = gameObject2.transform.localScale.x * (Random.Range (0, 2) * 2 - 1);
 		gameObject2.transform.localScale = scale;
 		
 		scale = gameObject2.transform.localScale;
-		// Same int range as above: the height is flipped or zeroed.
-		scale.y = gameObject2.transform.localScale.y * Random.Range (-1, 1);
+		// Same int range as above: the height is flipped or kept.
+		scale.y = gameObject2.transform.localScale.y * (Random.Range (0, 2) * 2 - 1);
 		gameObject2.transform.localScale = scale;
 	}
 	public virtual void Main () {

@@ -7,8 +7,7 @@ public class goonButton : MonoBehaviour {
 	}
 
 	public virtual void OnMouseDown () {
-		// The name checked is "goOnGame", while the touch handler in mainMenuScript checks
-		// "goonGame"; the case differs.
+		// The same name as the touch handler in mainMenuScript checks.
 		if (name == "goOnGame") {
 			Application.LoadLevel (1);
 		}

@@ -23,9 +23,8 @@ public float startDelay;
 
 	public virtual void newOne () {
 		int probobillity;
-		// The int overload excludes 11, giving 0..10; a 0 matches no case and reuses the previous
-		// tile, which stays unassigned (null) until a case has matched.
-		probobillity = Mathf.RoundToInt (Random.Range (0, 11));
+		// The int overload excludes 11, giving 1..10, one case each.
+		probobillity = Mathf.RoundToInt (Random.Range (1, 11));
 		switch (probobillity) {
 		case 1:
 			generatedTile = tile1;

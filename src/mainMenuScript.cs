@@ -31,7 +31,7 @@ public bool displayLoading;
 				if (hitInfo.transform.name == "More") {
 					Application.OpenURL("https://play.google.com/store/apps/developer?id=lansato");
 				}
-				if (hitInfo.transform.name == "goonGame") {
+				if (hitInfo.transform.name == "goOnGame") {
 					// Loads by scene name, so this works only while the "GamePlay" scene is in the
 					// build settings.
 					Application.LoadLevel ("GamePlay");
