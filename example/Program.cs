@@ -79,19 +79,24 @@ public static class Player
             Console.WriteLine("no " + name + " on the screen");
             return true;
         }
-        Vector2 point = o.transform.position;
-        GUITexture gui = o.GetComponent<GUITexture>();
-        if (gui != null)
-        {
-            Rect inset = gui.pixelInset;
-            point = new Vector2(point.x * UnityEngine.Screen.width + inset.x + inset.width / 2, point.y * UnityEngine.Screen.height + inset.y + inset.height / 2);
-        }
+        Vector2 point = Middle(o);
         Input.mousePosition = point;
         if (o.GetComponent<Collider>() != null) o.SendMessage("OnMouseDown");
         Input.touches = new[] { new Touch { position = point, phase = TouchPhase.Began } };
         if (!Frame()) return false;
         Input.touches = new[] { new Touch { position = point, phase = TouchPhase.Ended } };
         return Frame();
+    }
+
+    // The middle of an object on the screen: a GUITexture's inset placed at its position taken as a
+    // fraction of the screen, else its position, as the stand-in's camera maps it.
+    public static Vector2 Middle(GameObject o)
+    {
+        Vector3 at = o.transform.position;
+        GUITexture gui = o.GetComponent<GUITexture>();
+        if (gui == null) return at;
+        Rect inset = gui.pixelInset;
+        return new Vector2(at.x * UnityEngine.Screen.width + inset.x + inset.width / 2, at.y * UnityEngine.Screen.height + inset.y + inset.height / 2);
     }
 
     // What the screen shows: its texts, the hearts and tokens drawn, the boss's health while it lives
