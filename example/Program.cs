@@ -25,7 +25,7 @@ public static class Program
                     return;
                 }
             }
-            if (going) Console.WriteLine(Player.Screen(second));
+            if (going) Console.WriteLine(Player.Shows(second));
         }
     }
 }
@@ -96,12 +96,12 @@ public static class Player
         GUITexture gui = o.GetComponent<GUITexture>();
         if (gui == null) return at;
         Rect inset = gui.pixelInset;
-        return new Vector2(at.x * UnityEngine.Screen.width + inset.x + inset.width / 2, at.y * UnityEngine.Screen.height + inset.y + inset.height / 2);
+        return new Vector2(at.x * Screen.width + inset.x + inset.width / 2, at.y * Screen.height + inset.y + inset.height / 2);
     }
 
     // What the screen shows: its texts, the hearts and tokens drawn, the boss's health while it lives
     // and the live objects by name.
-    public static string Screen(int second)
+    public static string Shows(int second)
     {
         string texts = string.Join(" ", Engine.objects.Select(o => o.GetComponent<GUIText>()).Where(t => t != null).Select(t => t.text.Trim()).Distinct());
         string drawn = string.Join(" ", GUI.drawn.GroupBy(d => d.Value.name).Select(g => g.Key + " x" + g.Count()));
