@@ -22,6 +22,9 @@ namespace UnityEngine
         internal static readonly List<KeyValuePair<Object, float>> removals = new List<KeyValuePair<Object, float>>();
         static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 
+        // One frame: Start once before a behaviour's first Update, then Update, FixedUpdate, the Invoke
+        // calls that are due, the contacts, OnGUI and the removals that are due. Objects created
+        // during the frame start in the next.
         public static void Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
