@@ -66,8 +66,10 @@ public class playerScript : MonoBehaviour
 
         // The pause button's texture doubles as the pause state: glow means running and normal
         // means paused. While running, time speeds up with level age, for example 1 + 400 / 800 =
-        // 1.5 after 400 seconds.
-        if (pauseGui.texture == pauseGlow)
+        // 1.5 after 400 seconds, and after death it stays at 1 for the death timers.
+        if (death && pauseGui.texture == pauseGlow)
+            Time.timeScale = 1;
+        else if (pauseGui.texture == pauseGlow)
             Time.timeScale = 1 + Time.timeSinceLevelLoad / 800;
         else if (pauseGui.texture == pauseNormal)
             Time.timeScale = 0;
@@ -134,8 +136,9 @@ public class playerScript : MonoBehaviour
         {
             playChange();
             isShield = false;
-            // Runs 20% faster than the normal speed-up curve while in change mode.
-            Time.timeScale = 1.2f * (1 + Time.timeSinceLevelLoad / 800);
+            // Runs 20% faster than the normal speed-up curve while in change mode, unless dead.
+            if (!death)
+                Time.timeScale = 1.2f * (1 + Time.timeSinceLevelLoad / 800);
             float x;
             Vector3 _transform = transform.position;
             x = transform.position.x + 0.05f;

@@ -64,7 +64,7 @@ public class specialPower : MonoBehaviour
                 for (int i = 0; i < Input.touchCount; i++)
                 {
                     Touch touch = Input.touches[i];
-                    if (guiTexture.HitTest(touch.position))
+                    if (guiTexture.HitTest(touch.position) && guiTexture.color.a > 0f)
                     {
                         killAll();
                     }
@@ -105,7 +105,7 @@ public class specialPower : MonoBehaviour
         {
             GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(weapon, new Vector3(0.9f, 0.8f + (float)i * 0.8f, 0f), transform.rotation);
             gameObject.transform.localScale = gameObject.transform.localScale * 1.5f;
-            gameObject.renderer.material.SetColor("Main Color", Color.red);
+            gameObject.renderer.material.SetColor("_Color", Color.red);
             // The tag lets other scripts tell these balls apart from normal shots.
             gameObject.tag = "greenBallSpecial";
         }
