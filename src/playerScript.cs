@@ -104,7 +104,7 @@ public class playerScript : MonoBehaviour
             death = true;
             // The score is saved before the "scores" level loads 2.8 seconds later, so that level
             // can read it.
-            PlayerPrefs.SetInt("score", Mathf.RoundToInt(score.b));
+            PlayerPrefs.SetInt("score", Mathf.RoundToInt(score.Score));
             // Clears any pause or speed-up, so the Invoke timers fire after their real delays.
             Time.timeScale = 1;
         }
@@ -321,7 +321,7 @@ public class playerScript : MonoBehaviour
                 health++;
             }
             UnityEngine.Object.Instantiate(explosion, incoming.transform.position, Quaternion.identity);
-            score.b += 10;
+            score.Score += 10;
         }
         else if (incoming.gameObject.tag == "deathHole")
         {
@@ -377,7 +377,7 @@ public class playerScript : MonoBehaviour
         {
             UnityEngine.Object.Instantiate(explosion, incoming.transform.position, incoming.transform.rotation);
             UnityEngine.Object.Destroy(incoming.gameObject);
-            score.b += 10;
+            score.Score += 10;
             // The third token starts 20 seconds of change mode. CancelInvoke first, so a new
             // pickup restarts the timer and does not end early from an older Invoke.
             if (qi <= 1)
@@ -400,7 +400,7 @@ public class playerScript : MonoBehaviour
             CancelInvoke("shieldOff");
             Invoke("shieldOff", 20);
             UnityEngine.Object.Destroy(incoming.gameObject);
-            score.b += 30;
+            score.Score += 30;
         }
         else if (incoming.gameObject.tag == "ground")
         {

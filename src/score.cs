@@ -6,14 +6,11 @@ using UnityEngine;
 public class score : MonoBehaviour
 {
     [NonSerialized]
-    public static float b;
-
-    // The enemies add their points under this name; it is the same value as b.
-    public static float Score { get { return score.b; } set { score.b = value; } }
+    public static float Score;
 
     public virtual void Start()
     {
-        score.b = 0f;
+        score.Score = 0f;
         // Runs every 0.01 seconds instead of once per frame.
         InvokeRepeating("update", 0f, 0.01f);
     }
@@ -24,9 +21,9 @@ public class score : MonoBehaviour
         // the sped-up rates.
         if (Time.timeScale > 0.9f)
         {
-            guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("SCORE : ", Mathf.RoundToInt(score.b)), "   ");
+            guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("SCORE : ", Mathf.RoundToInt(score.Score)), "   ");
             // Adds 0.02 per call plus deltaTime.
-            score.b += 0.02f + Time.deltaTime;
+            score.Score += 0.02f + Time.deltaTime;
         }
     }
 

@@ -62,14 +62,14 @@ public class GameTests : Play
         Touch("pause");
         Step();
         Assert.Equal(0, Time.timeScale);
-        float frozen = score.b;
+        float frozen = score.Score;
         Seconds(1);
-        Assert.Equal(frozen, score.b);
+        Assert.Equal(frozen, score.Score);
         Touch("pause");
         Step();
         Assert.True(Time.timeScale > 1);
         Seconds(1);
-        Assert.True(score.b > frozen);
+        Assert.True(score.Score > frozen);
     }
 
     [Fact]
@@ -78,8 +78,8 @@ public class GameTests : Play
         Load(1);
         Seconds(1);
         GUIText text = Find("score").GetComponent<GUIText>();
-        Assert.Equal("SCORE : " + Mathf.RoundToInt(score.b) + "   ", text.text);
-        Assert.True(score.b > 1);
+        Assert.Equal("SCORE : " + Mathf.RoundToInt(score.Score) + "   ", text.text);
+        Assert.True(score.Score > 1);
         Step();
         Assert.Equal(text.text, Find("shadowScore").GetComponent<GUIText>().text);
         Assert.Null(text.font);
@@ -104,7 +104,7 @@ public class GameTests : Play
         Seconds(0.2f);
         Assert.NotEqual(wing, dragon.renderer.material.mainTexture);
         Assert.True(bee.transform.position.x < 5);
-        float before = score.b;
+        float before = score.Score;
         Place(player.greenBall, dragon.transform.position.x, 1);
         Place(player.greenBall, bee.transform.position.x, bee.transform.position.y);
         Step();
@@ -112,13 +112,13 @@ public class GameTests : Play
         Assert.Empty(All("bee"));
         Assert.Empty(All("greenBall"));
         Assert.Equal(2, All("explosion").Count);
-        Assert.InRange(score.b - before, 20, 21);
+        Assert.InRange(score.Score - before, 20, 21);
         GameObject special = Place(Script<specialPower>().weapon, fire.transform.position.x, fire.transform.position.y);
         special.tag = "greenBallSpecial";
         Step();
         Assert.Empty(All("fireball"));
         Assert.Single(All("specialBall"));
-        Assert.InRange(score.b - before, 50, 51);
+        Assert.InRange(score.Score - before, 50, 51);
         GameObject away = Place(Spawned("dragonGenerator"), -1.99f, 3);
         Step();
         Assert.DoesNotContain(away, Engine.objects);
@@ -140,7 +140,7 @@ public class GameTests : Play
         Assert.InRange(Find("fireball").transform.position.x, 6.8f, 7.06f);
         Seconds(2);
         Assert.Equal(2, All("fireball").Count);
-        float before = score.b;
+        float before = score.Score;
         Place(player.greenBall, 6, 3.5f);
         Step();
         Assert.Equal(31, bossBee.health);
@@ -148,7 +148,7 @@ public class GameTests : Play
         Step();
         Assert.Equal(29, bossBee.health);
         Assert.Empty(All("specialBall"));
-        Assert.InRange(score.b - before, 40, 41);
+        Assert.InRange(score.Score - before, 40, 41);
         bossBee.health = 0;
         Step();
         Assert.DoesNotContain(boss, Engine.objects);
@@ -170,7 +170,7 @@ public class GameTests : Play
         Place(Spawned("bossGenerator").GetComponent<bossBee>().fireball);
         Step();
         Assert.Equal(1, playerScript.health);
-        float before = score.b;
+        float before = score.Score;
         Place(Spawned("lifeGenerator"));
         Step();
         Assert.Equal(2, playerScript.health);
@@ -178,7 +178,7 @@ public class GameTests : Play
         Step();
         Assert.True(player.isShield);
         Assert.Empty(All("shield"));
-        Assert.InRange(score.b - before, 40, 41);
+        Assert.InRange(score.Score - before, 40, 41);
         Seconds(20);
         Assert.False(player.isShield);
         Place(Find("tileGenerator").GetComponent<groundTileGenerator>().tile5, 0, 0.5f);
@@ -190,7 +190,7 @@ public class GameTests : Play
     public void OnDeathTheHeroFliesUpSpinsSavesTheScoreAndTheScoresLevelLoads()
     {
         playerScript player = LoadQuietGame();
-        score.b = 123.2f;
+        score.Score = 123.2f;
         playerScript.health = 0;
         Step();
         Assert.Equal(26.4f, player.rigidbody.velocity.y, 3);
