@@ -19,8 +19,8 @@ public class playerScript : MonoBehaviour
     public GameObject greenBall;
     public GameObject shieldBall;
     private GameObject shootBall;
-    private float timelate;
-    private float timelate1;
+    private float lastShotTime;
+    private float lastJumpTime;
     private int jumpCount;
     public bool jumpAnimation;
     private bool death;
@@ -121,7 +121,6 @@ public class playerScript : MonoBehaviour
 
     public virtual void PlayerUpdate()
     {
-        bool flag = true;
         if (transform.position.y < 1.3f)
         {
             playRun();
@@ -180,10 +179,10 @@ public class playerScript : MonoBehaviour
                     jumpGui.texture = jumpGlow;
                     // Needs a 0.1 second gap between jumps and a height below 3.6. jumpCount can
                     // reach 3 before the ground resets it, so up to three presses can add force.
-                    if (Time.timeSinceLevelLoad - timelate1 > 0.1f && transform.position.y < 3.6f && jumpCount <= 2)
+                    if (Time.timeSinceLevelLoad - lastJumpTime > 0.1f && transform.position.y < 3.6f && jumpCount <= 2)
                     {
                         rigidbody.AddForce(Vector3.up * jumpHeight);
-                        timelate1 = Time.timeSinceLevelLoad;
+                        lastJumpTime = Time.timeSinceLevelLoad;
                         jumpCount++;
                     }
                     else
@@ -193,19 +192,18 @@ public class playerScript : MonoBehaviour
                 }
                 else if (shootGui.HitTest(touch.position) && Input.touches[i].phase == TouchPhase.Began)
                 {
-                    float num;
-                    // flag is always true, so this just tests isShield. Shielded shots have a
-                    // longer 0.5 second cooldown.
-                    if (isShield == flag)
+                    float cooldown;
+                    // Shielded shots have a longer 0.5 second cooldown.
+                    if (isShield)
                     {
-                        num = 0.5f;
+                        cooldown = 0.5f;
                     }
                     else
                     {
-                        num = 0.3f;
+                        cooldown = 0.3f;
                     }
                     shootGui.texture = shootGlow;
-                    if (Time.timeSinceLevelLoad - timelate > num)
+                    if (Time.timeSinceLevelLoad - lastShotTime > cooldown)
                     {
                         for (int j = 0; j < numberOfShoots; j++)
                         {
@@ -217,7 +215,7 @@ public class playerScript : MonoBehaviour
                             UnityEngine.Object.Destroy(gameObject, 3);
                         }
                         audio.Play();
-                        timelate = Time.timeSinceLevelLoad;
+                        lastShotTime = Time.timeSinceLevelLoad;
                     }
                 }
                 else if (pauseGui.HitTest(touch.position) && Input.touches[i].phase == TouchPhase.Began && pauseGui.texture == pauseGlow)
@@ -237,25 +235,25 @@ public class playerScript : MonoBehaviour
         }
 
         // Keyboard jump for desktop testing, with a shorter 0.03 second gap than touch.
-        if (Input.GetKeyDown(KeyCode.Space) && transform.position.y < 3.6f && jumpCount <= 2 && Time.timeSinceLevelLoad - timelate1 > 0.03f)
+        if (Input.GetKeyDown(KeyCode.Space) && transform.position.y < 3.6f && jumpCount <= 2 && Time.timeSinceLevelLoad - lastJumpTime > 0.03f)
         {
             rigidbody.AddForce(Vector3.up * jumpHeight);
             jumpCount++;
-            timelate1 = Time.timeSinceLevelLoad;
+            lastJumpTime = Time.timeSinceLevelLoad;
         }
         if (Input.GetKeyDown(KeyCode.E))
         {
-            float num2;
+            float cooldown;
             
             if (isShield == true)
             {
-                num2 = 0.5f;
+                cooldown = 0.5f;
             }
             else
             {
-                num2 = 0.1f;
+                cooldown = 0.1f;
             }
-            if (Time.timeSinceLevelLoad - timelate > num2)
+            if (Time.timeSinceLevelLoad - lastShotTime > cooldown)
             {
                 for (int k = 0; k < numberOfShoots; k++)
                 {
@@ -266,7 +264,7 @@ public class playerScript : MonoBehaviour
                     arrowTransform.Rotate(0, k * 6, 0);
                     audio.Play();
                 }
-                timelate = Time.timeSinceLevelLoad;
+                lastShotTime = Time.timeSinceLevelLoad;
             }
         }
         if (Input.GetKeyDown(KeyCode.Escape))
