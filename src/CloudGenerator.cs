@@ -18,31 +18,27 @@ public float startDelay;
 	}
 
 	public virtual void newOne () {
-		float tile_high;
-		tile_high = Random.Range (2.62f, 4.0f);
-		GameObject gameObject2;
-		
 		Vector3 position = transform.position;
 		// The spawner itself is moved to the random height so the clone is created there, then put
 		// back to 2.7.
-		position.y = tile_high;
+		position.y = Random.Range (2.62f, 4.0f);
 		transform.position = position;
-		gameObject2 = (GameObject)Instantiate (prefab1, transform.position, transform.rotation);
+		GameObject cloud = (GameObject)Instantiate (prefab1, transform.position, transform.rotation);
 		
 		position = transform.position;
 		position.y = 2.7f;
 		transform.position = position;
 		
-		Vector3 scale = gameObject2.transform.localScale;
+		Vector3 scale = cloud.transform.localScale;
 		// Random.Range with int arguments excludes the max, so this yields 0 or 1, made -1 or 1: the
 		// cloud is mirrored or kept.
-		scale.x = gameObject2.transform.localScale.x * (Random.Range (0, 2) * 2 - 1);
-		gameObject2.transform.localScale = scale;
+		scale.x = cloud.transform.localScale.x * (Random.Range (0, 2) * 2 - 1);
+		cloud.transform.localScale = scale;
 		
-		scale = gameObject2.transform.localScale;
+		scale = cloud.transform.localScale;
 		// Same int range as above: the height is flipped or kept.
-		scale.y = gameObject2.transform.localScale.y * (Random.Range (0, 2) * 2 - 1);
-		gameObject2.transform.localScale = scale;
+		scale.y = cloud.transform.localScale.y * (Random.Range (0, 2) * 2 - 1);
+		cloud.transform.localScale = scale;
 	}
 	public virtual void Main () {
 	}

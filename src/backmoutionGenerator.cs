@@ -18,16 +18,12 @@ public float startDelay;
 	}
 
 	public virtual void newOne () {
-		float tile_high;
-		tile_high = 1.90f;
-		GameObject gameObject3;
-		
 		// The spawner is pinned to y 1.9 before and after spawning, so every mountain starts at
 		// the same height.
 		Vector3 position = transform.position;
-		position.y = tile_high;
+		position.y = 1.9f;
 		transform.position = position;
-		gameObject3 = (GameObject)Instantiate (backprefab, transform.position, transform.rotation);
+		Instantiate (backprefab, transform.position, transform.rotation);
 		
 		position = transform.position;
 		position.y = 1.9f;

@@ -20,8 +20,7 @@ public Texture[] beeTexturesPack;
 	public virtual void Start () {
 		// Per-bee offset of 0 to 1 added to the base hover height.
 		randomHeight = Random.Range (0.0f, 1f);
-		Texture tempTexture = beeTexturesPack[Random.Range (0, beeTexturesPack.Length)];
-		renderer.material.mainTexture = tempTexture;
+		renderer.material.mainTexture = beeTexturesPack[Random.Range (0, beeTexturesPack.Length)];
 		// The array is cleared after one texture is picked, so it is empty from then on for this
 		// component.
 		for (int i = 0; i <= beeTexturesPack.Length - 1; i++) beeTexturesPack[i] = null;

@@ -25,8 +25,7 @@ public static float health;
 		// First fireball after 1 second, then one every 2 seconds.
 		InvokeRepeating ("shootFireball", 1, 2);
 		randomHeight = Random.Range (0.0f, 1f);
-		Texture tempTexture = beeTexturesPack[Random.Range (0, beeTexturesPack.Length)];
-		renderer.material.mainTexture = tempTexture;
+		renderer.material.mainTexture = beeTexturesPack[Random.Range (0, beeTexturesPack.Length)];
 		for (int i = 0; i <= beeTexturesPack.Length - 1; i++) beeTexturesPack[i] = null;
 	}
 

@@ -29,29 +29,23 @@ public float width;
 	}
 	public virtual void Update () {
 		if (!(bossBee.health > 0)) {
-			int tempVariable = 0;
 			Color color = guiTexture.color;
-			color.a = tempVariable;
+			color.a = 0;
 			guiTexture.color = color;
-			int tempVariable2 = 0;
 			Color barColor = healthbar.color;
-			barColor.a = tempVariable2;
+			barColor.a = 0;
 			healthbar.color = barColor;
 		} else {
-			int tempVariable3 = 1;
 			Color color = guiTexture.color;
-			color.a = tempVariable3;
+			color.a = 1;
 			guiTexture.color = color;
-			int tempVariable4 = 1;
 			Color barColor = healthbar.color;
-			barColor.a = tempVariable4;
+			barColor.a = 1;
 			healthbar.color = barColor;
-			float tempVariable5;
+			Rect barInset = healthbar.pixelInset;
 			// width/40 per point, so full health (32) fills 0.8*width, the same as the frame's
 			// width/1.2 inset.
-			tempVariable5 = bossBee.health * (width / 40);
-			Rect barInset = healthbar.pixelInset;
-			barInset.width = tempVariable5;
+			barInset.width = bossBee.health * (width / 40);
 			healthbar.pixelInset = barInset;
 		}
 	}

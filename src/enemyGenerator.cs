@@ -20,7 +20,7 @@ public float destroyAfter;
 	public virtual void newOne () {
 		// The destroyAfter field is never used; spawned enemies remove themselves once they pass x
 		// -2.
-		var gameObject = (GameObject)Instantiate (prefab1, transform.position, transform.rotation);
+		Instantiate (prefab1, transform.position, transform.rotation);
 	}
 	public virtual void Main () {
 	}

@@ -46,10 +46,9 @@ public bool displayLoading;
 	}
 
 	public virtual void OnGUI () {
-		bool tempVariable = true;
 		// displayLoading starts true, so on the first GUI pass the help texture is drawn and
 		// GamePlay is loaded at once.
-		if (displayLoading == tempVariable) {
+		if (displayLoading) {
 			GUI.DrawTexture (new Rect(0, 0, Screen.width, Screen.height), helpTexture);
 			Application.LoadLevel("GamePlay");
 

@@ -260,7 +260,7 @@ public class playerScript : MonoBehaviour
                     // The keyboard spread is 6 degrees per ball, not 3, and these balls are not
                     // given a timed Destroy.
                     arrowTransform.Rotate(0, -k * 6, 0);
-                    GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(shootBall, arrowTransform.position, arrowTransform.rotation);
+                    UnityEngine.Object.Instantiate(shootBall, arrowTransform.position, arrowTransform.rotation);
                     arrowTransform.Rotate(0, k * 6, 0);
                     audio.Play();
                 }

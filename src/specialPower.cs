@@ -95,7 +95,7 @@ public class specialPower : MonoBehaviour
 
     public virtual void killAll2()
     {
-        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(weapon, new Vector3(0.9f, 2f, 0f), transform.rotation);
+        UnityEngine.Object.Instantiate(weapon, new Vector3(0.9f, 2f, 0f), transform.rotation);
     }
 
     public virtual void killAll()
