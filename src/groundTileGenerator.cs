@@ -22,10 +22,10 @@ public float startDelay;
 	}
 
 	public virtual void newOne () {
-		int probobillity;
+		int pick;
 		// The int overload excludes 11, giving 1..10, one case each.
-		probobillity = Mathf.RoundToInt (Random.Range (1, 11));
-		switch (probobillity) {
+		pick = Random.Range (1, 11);
+		switch (pick) {
 		case 1:
 			generatedTile = tile1;
 			break;

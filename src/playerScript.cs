@@ -210,9 +210,9 @@ public class playerScript : MonoBehaviour
                             // Each extra ball is turned 3 degrees further, and the turn is undone
                             // after spawning, so arrowTransform ends each loop unchanged.
                             arrowTransform.Rotate(0, -j * 3, 0);
-                            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(shootBall, arrowTransform.position, arrowTransform.rotation);
+                            GameObject ball = (GameObject)UnityEngine.Object.Instantiate(shootBall, arrowTransform.position, arrowTransform.rotation);
                             arrowTransform.Rotate(0, j * 3, 0);
-                            UnityEngine.Object.Destroy(gameObject, 3);
+                            UnityEngine.Object.Destroy(ball, 3);
                         }
                         audio.Play();
                         lastShotTime = Time.timeSinceLevelLoad;
@@ -334,9 +334,8 @@ public class playerScript : MonoBehaviour
             if (!isShield && !isChangeTex)
             {
                 health--;
-                GameObject gameObject;
-                gameObject = ((GameObject)UnityEngine.Object.Instantiate(hurtPrefab));
-                UnityEngine.Object.Destroy(gameObject, 1);
+                GameObject hurt = (GameObject)UnityEngine.Object.Instantiate(hurtPrefab);
+                UnityEngine.Object.Destroy(hurt, 1);
                 Debug.Log("hurtIs generated");
             }
         }
@@ -366,9 +365,8 @@ public class playerScript : MonoBehaviour
             if (!isShield && !isChangeTex)
             {
                 health--;
-                GameObject gameObject;
-                gameObject = ((GameObject)UnityEngine.Object.Instantiate(hurtPrefab));
-                UnityEngine.Object.Destroy(gameObject, 1);
+                GameObject hurt = (GameObject)UnityEngine.Object.Instantiate(hurtPrefab);
+                UnityEngine.Object.Destroy(hurt, 1);
             }
         }
         else if (incoming.gameObject.tag == "changeTex")
@@ -452,16 +450,16 @@ public class playerScript : MonoBehaviour
     {
         // Icon size is Screen.width / 7 / 2.5, for example 1280 / 7 = 182, giving about 73 px.
         // Hearts are laid right to left from the screen edge, and qi icons are shifted a further 2
-        // * num to the left.
-        int num = Screen.width / 7;
+        // * unit to the left.
+        int unit = Screen.width / 7;
         for (int i = 1; i <= playerScript.health; i++)
         {
-            Rect rect = new Rect(Screen.width - (float)i * (float)num / 2.5f, (float)(Screen.height / 32), (float)num / 2.5f, (float)num / 2.5f);
+            Rect rect = new Rect(Screen.width - i * unit / 2.5f, Screen.height / 32, unit / 2.5f, unit / 2.5f);
             GUI.DrawTexture(rect, bloodTex, ScaleMode.StretchToFill, true, 10f);
         }
         for (int j = 1; j <= playerScript.qi; j++)
         {
-            Rect rect = new Rect(Screen.width - (float)j * (float)num / 2.5f - 2 * (float)num, (float)(Screen.height / 32), (float)num / 2.5f, (float)num / 2.5f);
+            Rect rect = new Rect(Screen.width - j * unit / 2.5f - 2 * unit, Screen.height / 32, unit / 2.5f, unit / 2.5f);
             GUI.DrawTexture(rect, qiTex, ScaleMode.StretchToFill, true, 10f);
         }
     }

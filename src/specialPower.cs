@@ -103,11 +103,11 @@ public class specialPower : MonoBehaviour
         // Fires six scaled-up balls in a vertical line, y = 0.8 to 4.8 in steps of 0.8.
         for (int i = 0; i <= 5; i++)
         {
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(weapon, new Vector3(0.9f, 0.8f + (float)i * 0.8f, 0f), transform.rotation);
-            gameObject.transform.localScale = gameObject.transform.localScale * 1.5f;
-            gameObject.renderer.material.SetColor("_Color", Color.red);
+            GameObject ball = (GameObject)UnityEngine.Object.Instantiate(weapon, new Vector3(0.9f, 0.8f + i * 0.8f, 0f), transform.rotation);
+            ball.transform.localScale = ball.transform.localScale * 1.5f;
+            ball.renderer.material.SetColor("_Color", Color.red);
             // The tag lets other scripts tell these balls apart from normal shots.
-            gameObject.tag = "greenBallSpecial";
+            ball.tag = "greenBallSpecial";
         }
         float num;
         num = 0f;
